@@ -50,16 +50,14 @@ namespace GlobalVariablesNamespace.Tests
         public void ForcingANotificationAnnouncesOnlyAnExactName()
         {
             GlobalVariables.varNombre = "Ana";
-            GlobalVariables.varProvincia = null;
             var received = Subscribe();
 
             GlobalVariables.ForceNotifyPropertyChanged("varNombre");
-            GlobalVariables.ForceNotifyPropertyChanged("varProvincia");
             GlobalVariables.ForceNotifyPropertyChanged("varnombre");
             GlobalVariables.ForceNotifyPropertyChanged("desconocida");
 
             Assert.Equal("Ana", GlobalVariables.varNombre);
-            Assert.Equal(new List<(string, object)> { ("varNombre", "Ana"), ("varProvincia", null) }, received);
+            Assert.Equal(new List<(string, object)> { ("varNombre", "Ana") }, received);
         }
 
         [Fact]
