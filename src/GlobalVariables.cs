@@ -55,29 +55,29 @@ namespace GlobalVariablesNamespace
         /// <summary>
         /// Método para asignar un nuevo valor solo si es diferente al actual.
         /// </summary>
-        internal static bool SetIfChanged<T>(T value, ref T newValue)
+        internal static bool SetIfChanged<T>(T value, ref T currentValue)
         {
-            // The parameter called newValue is the stored field and value is the incoming one. The
+            // currentValue is the stored field and value is the incoming one. The
             // method returns true only when it wrote to the field.
-            if (value == null && newValue == null)
+            if (value == null && currentValue == null)
             {
                 // Si ambos son nulos, no hay cambios, retornamos false.
                 return false;
             }
 
-            if (value == null && newValue != null)
+            if (value == null && currentValue != null)
             {
                 // Si el nuevo valor es null y el valor actual no es null, asignamos el null y retornamos true.
-                newValue = default(T);
+                currentValue = default(T);
                 return true;
             }
 
             // Here value is non-null, so Equals is safe; for strings this compares contents, e.g.
             // "Ana" over "Ana" returns false and raises no event.
-            if (!value.Equals(newValue))
+            if (!value.Equals(currentValue))
             {
                 // Si los valores son diferentes, asignamos el nuevo valor.
-                newValue = value;
+                currentValue = value;
                 return true;
             }
 
